@@ -70,6 +70,7 @@ namespace Microsoft.Windows.Design.Metadata
     {
         private readonly Dictionary<(Type, string), List<Attribute>> _attributes;
         private readonly Dictionary<Type, List<AttributeCallback>> _callbacks;
+        private readonly HashSet<Type> _calledTypes = new HashSet<Type>();
 
         internal AttributeTable(Dictionary<(Type, string), List<Attribute>> attributes, Dictionary<Type, List<AttributeCallback>> callbacks)
         {
@@ -90,7 +91,7 @@ namespace Microsoft.Windows.Design.Metadata
         public IEnumerable<Attribute> GetCustomAttributes(Type ownerType, string memberName)
         {
             // A type's callbacks run once, the first time the designer asks for that type.
-            if (_callbacks.TryGetValue(ownerType, out List<AttributeCallback> callbacks) && _callbacks.Remove(ownerType))
+            if (_calledTypes.Add(ownerType) && _callbacks.TryGetValue(ownerType, out List<AttributeCallback> callbacks))
             {
                 foreach (AttributeCallback callback in callbacks)
                     callback(new AttributeCallbackBuilder(ownerType));
