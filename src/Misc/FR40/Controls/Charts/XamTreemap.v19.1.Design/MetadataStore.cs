@@ -21,9 +21,9 @@ namespace Infragistics.Controls.Charts.XamTreemapDesign
     class MetadataStore : IProvideAttributeTable
     {
         #region AttributeTable & ToolboxMetadataRoot
-        private static byte _toolBoxBrowsableBehaviur_AddedByDefault = 0; //AddedByDefaul
+        private static byte _toolBoxBrowsableBehavior_AddedByDefault = 0; //AddedByDefault
         private static byte _toolBoxBrowsableBehavior_CanBeAdded = 1;     //CanBeAdded
-        private static byte _toolBoxBrowsableBehaviur_Disabled = 2; //DisabledByDefault
+        private static byte _toolBoxBrowsableBehavior_Disabled = 2; //DisabledByDefault
 
         internal static Type ToolboxBrowsableBehaviorType = typeof(ToolboxBrowsableAttribute).Assembly.GetExportedTypes().FirstOrDefault(type => type.Name == "ToolboxBrowsableBehavior");
 
@@ -42,11 +42,11 @@ namespace Infragistics.Controls.Charts.XamTreemapDesign
                 }
                 else if (hideFromToolbox)
                 {
-                    tbBrowsableArgument = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehaviur_Disabled);
+                    tbBrowsableArgument = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehavior_Disabled);
                 }
                 else
                 {
-                    tbBrowsableArgument = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehaviur_AddedByDefault);
+                    tbBrowsableArgument = Enum.ToObject(ToolboxBrowsableBehaviorType, _toolBoxBrowsableBehavior_AddedByDefault);
                 }
 
                 if (tbBrowsableArgument != null)
